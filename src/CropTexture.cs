@@ -13,6 +13,8 @@ public class CropTexture : MonoBehaviour {
     void Update() {
         if (Input.GetKeyDown(KeyCode.Space) || Input.GetKeyDown("1") || Input.GetKeyDown("2") && spacebool == false)
         {
+            Crop();
+            StartCoroutine(CanRestart());
         }
 
     }
@@ -30,6 +32,8 @@ public class CropTexture : MonoBehaviour {
         Texture2D dest = new Texture2D(boxSize, boxSize);
         dest.SetPixels(pix);
         dest.Apply();
+        targetTex.GetComponent<Renderer>().material.mainTexture = dest;
+        targetTex2.GetComponent<Renderer>().material.mainTexture = dest;
 
         // Needs an active object with exactly this name in the scene.
         animation = GameObject.Find("Meshhead-PAR-ANI-COL");

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -17,6 +19,24 @@ public abstract class Scene
         return head;
     }
 
+    protected static GameObject Prefab<T>(string name) where T : Component, new()
+    {
+        var prefab = new GameObject(name, true);
+        prefab.AddComponent<T>();
+        return prefab;
+    }
+
+    /// <summary>The animated head, named as CropTexture finds it.</summary>
+    protected static Scr_HeadMeshAniCon AnimatedHead()
+    {
+        var head = Head("Meshhead-PAR-ANI-COL");
+        var script = head.AddComponent<Scr_HeadMeshAniCon>();
+        script.anim = head.AddComponent<Animator>();
+        script.ani = Prefab<Scr_AuAni>("ani");
+        script.thenewhead = Head("thenewhead", true);
+        return script;
+    }
+
     protected static void Run(int frames, params string[] held)
     {
         Engine.Hold(held);
@@ -28,4 +48,15 @@ public abstract class Scene
         head.GetComponent<SkinnedMeshRenderer>().GetBlendShapeWeight(shape);
 
     protected static int Count(string name) => Engine.Objects.Count(g => g.name == name);
+
+    /// <summary>What the scripts log while it runs.</summary>
+    protected static string Output(Action run)
+    {
+        var console = Console.Out;
+        var log = new StringWriter();
+        Console.SetOut(log);
+        try { run(); }
+        finally { Console.SetOut(console); }
+        return log.ToString();
+    }
 }
