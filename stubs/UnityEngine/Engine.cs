@@ -10,7 +10,7 @@ namespace UnityEngine
     public static class Engine
     {
         /// <summary>Seconds that Time.time moves on after each frame.</summary>
-        public const float Step = 1f / 64;
+        const float Step = 1f / 64;
         internal static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<GameObject> destroyed = new List<GameObject>();
         static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
