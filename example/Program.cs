@@ -92,9 +92,11 @@ for (string line; (line = Console.ReadLine()) != null;)
         if (skinned != null)
             shown += " weights " + string.Join(" ", Enumerable.Range(0, 8).Select(skinned.GetBlendShapeWeight));
         var material = g.GetComponent<Renderer>()?.material;
-        var offset = material?.GetTextureOffset("_MainTex") ?? default;
-        if (material?.mainTexture != null)
-            shown += $" texture {material.mainTexture.width}x{material.mainTexture.height} offset {V(offset.x, offset.y)} tiling {V(material.mainTextureScale.x, material.mainTextureScale.y)}";
+        if (material?.mainTexture is Texture shownTexture)
+        {
+            var offset = material.GetTextureOffset("_MainTex");
+            shown += $" texture {shownTexture.width}x{shownTexture.height} offset {V(offset.x, offset.y)} tiling {V(material.mainTextureScale.x, material.mainTextureScale.y)}";
+        }
         if (g.GetComponent<VideoPlayer>() is VideoPlayer player)
             shown += " clip " + player.clip?.name;
         if (g.GetComponent<Animator>() is Animator animator)
