@@ -16,7 +16,6 @@ public class Scr_OffsetTilingAdjust : MonoBehaviour {
 	}
 	
 	void Update () {
-		float offset = Time.time * 0.01f;
 		// Applied before the keys are read, so this frame's changes show next frame.
 		rend.material.SetTextureOffset ("_MainTex", new Vector2(offsetx, offsety));
 		rend.material.mainTextureScale = new Vector2(tilingx, tilingy);
